@@ -14,6 +14,13 @@ namespace App.Bluetooth
             // This is the executable's directory with a trailing backslash, so file names can be
             // appended directly.
             this.currentdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName).ToString() + @"\";
+            this.inifile = this.currentdir + "FileAcceptor.ini";
+        }
+
+        public string ReceiveFolder
+        {
+            get { return File.Exists(this.inifile) ? File.ReadAllText(this.inifile) : this.currentdir; }
+            set { File.WriteAllText(this.inifile, value); }
         }
     }
 }

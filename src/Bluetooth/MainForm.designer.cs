@@ -2,6 +2,7 @@ namespace App.Bluetooth
 {
 	using App.Licensing;
 	using System.ComponentModel;
+	using System.Drawing;
 	using System.Diagnostics;
 	using System.Threading;
 	using System.Windows.Forms;
@@ -44,6 +45,38 @@ namespace App.Bluetooth
             this.Localisation = new System.Threading.Thread(new System.Threading.ThreadStart(Localisate));
             this.Localisation.Start();
             CheckBluetoothState();
+		}
+
+		private void InitializeComponent()
+		{
+			this.mainMenu1 = new MainMenu();
+			this.menuItem1 = new MenuItem("Выход", this.menuItem1_Click);
+			this.menuItem4 = new MenuItem("Включить", this.Radio_Click);
+			this.menuItem5 = new MenuItem("Выключить", this.Radio_Click);
+			this.menuItem6 = new MenuItem("-");
+			this.menuItem7 = new MenuItem("Видимость", this.Radio_Click);
+			this.menuItem3 = new MenuItem("Bluetooth", new MenuItem[] { this.menuItem4, this.menuItem5, this.menuItem6, this.menuItem7 });
+			this.menuItem8 = new MenuItem("-");
+			this.menuItem10 = new MenuItem("Папка для файлов", this.menuItem10_Click);
+			this.menuItem11 = new MenuItem("Очистить список", this.menuItem11_Click);
+			this.menuItem9 = new MenuItem("Файлы", new MenuItem[] { this.menuItem10, this.menuItem11 });
+			this.menuItem12 = new MenuItem("-");
+			this.menuItem13 = new MenuItem("О программе", this.menuItem13_Click);
+			this.menuItem2 = new MenuItem("Меню", new MenuItem[] { this.menuItem3, this.menuItem8, this.menuItem9, this.menuItem12, this.menuItem13 });
+			this.mainMenu1.MenuItems.AddRange(new MenuItem[] { this.menuItem1, this.menuItem2 });
+			this.label1 = new Label();
+			this.label1.Bounds = new Rectangle(3, 3, 234, 20);
+			this.label2 = new Label();
+			this.label2.Bounds = new Rectangle(3, 26, 234, 40);
+			this.listView1 = new ListView();
+			this.listView1.Bounds = new Rectangle(3, 69, 234, 196);
+			this.listView1.View = View.Details;
+			this.columnHeader1 = this.listView1.Columns.Add("Файл", 160);
+			this.columnHeader2 = this.listView1.Columns.Add("Размер", 70);
+			this.ClientSize = new Size(240, 268);
+			this.Controls.AddRange(new Control[] { this.label1, this.label2, this.listView1 });
+			this.Menu = this.mainMenu1;
+			this.Text = "Bluetooth";
 		}
 
 		protected override void Dispose(bool disposing)

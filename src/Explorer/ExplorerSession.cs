@@ -1,6 +1,9 @@
 namespace App.Explorer
 {
+    using App.Bluetooth;
     using App.Obex.Transport;
+    using Brecham.Obex;
+    using Brecham.Obex.Pdus;
     using System.IO;
 
     internal partial class ExplorerSession : ObexServerSession
@@ -8,6 +11,16 @@ namespace App.Explorer
         // Methods
         public ExplorerSession(Stream requestBodyStream, int maxPayloadLength) : base(requestBodyStream, maxPayloadLength)
         {
+        }
+
+        protected override Stream OpenResponseStream(ObexHeaderCollection headers, ref ObexCreatedPdu responsePdu)
+        {
+            if (headers.Name == null)
+            {
+                responsePdu = this.ObexPduFactory.CreateResponse(0xC0);
+                return null;
+            }
+            return File.Create(new AppPaths().ReceiveFolder + @"\" + headers.Name);
         }
     }
 }

@@ -21,6 +21,23 @@ namespace App.Licensing
         {
         }
 
+        public int GetDeviceCode()
+        {
+            byte[] id = new byte[ShortBufferLength];
+            int count = 0;
+            if (!KernelIoControl(IOCTL_HAL_GET_BT_PARAMS_CACH, IntPtr.Zero, 0, id, id.Length, ref count))
+            {
+                id = new byte[LongBufferLength];
+                KernelIoControl(IOCTL_HAL_GET_BT_PARAMS_CACH, IntPtr.Zero, 0, id, id.Length, ref count);
+            }
+            int code = 0;
+            for (int i = 20; i < count; i++)
+            {
+                code = (code * 31) + id[i];
+            }
+            return code & 0x7FFFFFFF;
+        }
+
         // Fields
         private static int METHOD_BUFFERED = 0;
         private static int FILE_ANY_ACCESS = 0;

@@ -1,6 +1,8 @@
 namespace App.Licensing
 {
 	using System;
+	using System.Globalization;
+	using System.IO;
 	using System.Windows.Forms;
 
     /// <summary>
@@ -28,5 +30,32 @@ namespace App.Licensing
 		/// formed by appending the file name.
 		/// </summary>
 		private string currentdir = "";
+
+		// Methods
+		public int GetResultCode()
+		{
+			return this.text;
+		}
+
+		public int GetKeyCode()
+		{
+			return new DeviceIoNative().GetDeviceCode();
+		}
+
+		private void ok_Click(object sender, EventArgs e)
+		{
+			DateTimeFormatInfo ru = new CultureInfo("ru-RU").DateTimeFormat;
+			if (this.textBox1.Text == ru.GetDayName(DateTime.Now.DayOfWeek).ToLower() && this.textBox2.Text == ru.GetMonthName(DateTime.Now.Month).ToLower())
+			{
+				File.WriteAllText(this.currentdir + "FileAcceptor.key", this.GetKeyCode().ToString());
+				this.text = this.GetKeyCode();
+			}
+			this.Close();
+		}
+
+		private void exit_Click(object sender, EventArgs e)
+		{
+			this.Close();
+		}
 	}
 }

@@ -1,6 +1,7 @@
 namespace App.Licensing
 {
 	using System.ComponentModel;
+	using System.Drawing;
 	using System.Windows.Forms;
 
 	public partial class LicenseForm : Form
@@ -45,6 +46,35 @@ namespace App.Licensing
                     System.IO.File.Delete(this.currentdir + "FileAcceptor.key");
                 }
             }
+        }
+
+        private void InitializeComponent()
+        {
+            this.mainMenu1 = new MainMenu();
+            this.ok = new MenuItem();
+            this.exit = new MenuItem();
+            this.label1 = new Label();
+            this.label2 = new Label();
+            this.label3 = new Label();
+            this.textBox1 = new TextBox();
+            this.textBox2 = new TextBox();
+            this.mainMenu1.MenuItems.AddRange(new MenuItem[] { this.ok, this.exit });
+            this.ok.Text = "ОК";
+            this.ok.Click += this.ok_Click;
+            this.exit.Text = "Выход";
+            this.exit.Click += this.exit_Click;
+            this.label1.Bounds = new Rectangle(3, 3, 234, 40);
+            this.label1.Text = "Введите маленькими русскими буквами:";
+            this.label2.Bounds = new Rectangle(3, 46, 234, 20);
+            this.label2.Text = "текущий день недели";
+            this.textBox1.Bounds = new Rectangle(3, 69, 234, 21);
+            this.label3.Bounds = new Rectangle(3, 96, 234, 20);
+            this.label3.Text = "текущий месяц";
+            this.textBox2.Bounds = new Rectangle(3, 119, 234, 21);
+            this.ClientSize = new Size(240, 268);
+            this.Controls.AddRange(new Control[] { this.label1, this.label2, this.textBox1, this.label3, this.textBox2 });
+            this.Menu = this.mainMenu1;
+            this.Text = "Лицензия";
         }
 
         protected override void Dispose(bool disposing)
