@@ -87,7 +87,7 @@ namespace Brecham.Obex.Pdus
             {
                 byte id = buffer[i];
                 int size = (id >= 0xC0) ? 5 : ((id >= 0x80) ? 2 : ((buffer[i + 1] << 8) | buffer[i + 2]));
-                if (size < 2)
+                if (size < 2 || i + size > length)
                 {
                     throw new InvalidDataException();
                 }
