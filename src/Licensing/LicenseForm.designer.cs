@@ -51,18 +51,14 @@ namespace App.Licensing
         private void InitializeComponent()
         {
             this.mainMenu1 = new MainMenu();
-            this.ok = new MenuItem();
-            this.exit = new MenuItem();
+            this.ok = new MenuItem("ОК", this.ok_Click);
+            this.exit = new MenuItem("Выход", this.exit_Click);
             this.label1 = new Label();
             this.label2 = new Label();
             this.label3 = new Label();
             this.textBox1 = new TextBox();
             this.textBox2 = new TextBox();
             this.mainMenu1.MenuItems.AddRange(new MenuItem[] { this.ok, this.exit });
-            this.ok.Text = "ОК";
-            this.ok.Click += this.ok_Click;
-            this.exit.Text = "Выход";
-            this.exit.Click += this.exit_Click;
             this.label1.Bounds = new Rectangle(3, 3, 234, 40);
             this.label1.Text = "Введите маленькими русскими буквами:";
             this.label2.Bounds = new Rectangle(3, 46, 234, 20);
