@@ -30,7 +30,7 @@ namespace App.Bluetooth
         /// <summary>
         /// It is null until the constructor starts it between the two Bluetooth state checks.
         /// </summary>
-        private Thread Localisation = null;
+        private Thread receiveThread = null;
 
 		// Methods
 		[DllImport("BthUtil.dll")]
@@ -67,7 +67,7 @@ namespace App.Bluetooth
 			this.fillAdinfoField();
 		}
 
-		private void Localisate()
+		private void ReceiveLoop()
 		{
 			this.connection = new BluetoothConnection();
 			while (!this.IsHandleCreated)

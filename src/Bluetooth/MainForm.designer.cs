@@ -42,8 +42,8 @@ namespace App.Bluetooth
 
             CheckBluetoothState();
             fillAdinfoField();
-            this.Localisation = new System.Threading.Thread(new System.Threading.ThreadStart(Localisate));
-            this.Localisation.Start();
+            this.receiveThread = new System.Threading.Thread(new System.Threading.ThreadStart(ReceiveLoop));
+            this.receiveThread.Start();
             CheckBluetoothState();
 		}
 
