@@ -9,7 +9,7 @@ namespace App.Explorer
     internal partial class ExplorerSession : ObexServerSession
     {
         // Methods
-        public ExplorerSession(Stream requestBodyStream, int maxPayloadLength) : base(requestBodyStream, maxPayloadLength)
+        public ExplorerSession(Stream stream, int maxPayloadLength) : base(stream, maxPayloadLength)
         {
         }
 

@@ -22,7 +22,7 @@ namespace App.Obex.Transport
         /// <summary>
         /// The stream given here becomes the base session's stream.
         /// </summary>
-        public ObexServerSession(Stream requestBodyStream, int maxPayloadLength) : base(requestBodyStream, maxPayloadLength)
+        public ObexServerSession(Stream stream, int maxPayloadLength) : base(stream, maxPayloadLength)
         {
         }
 
