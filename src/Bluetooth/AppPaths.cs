@@ -13,7 +13,7 @@ namespace App.Bluetooth
         {
             // This is the executable's directory with a trailing backslash, so file names can be
             // appended directly.
-            this.currentdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName).ToString() + @"\";
+            this.currentdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + @"\";
             this.inifile = this.currentdir + "FileAcceptor.ini";
         }
 
